@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class CheckRating : MonoBehaviour {
+
+	public GameObject incentiveRating;
+	// Use this for initialization
+	void Start () {
+		Debug.Log("Value : " + PlayerPrefs.GetString("CanshowCustomPopup"));
+		// The comparison is exact and case-sensitive; if the key was never written, the popup
+		// stays hidden.
+		if (PlayerPrefs.GetString ("CanshowCustomPopup") == "YES") {
+			incentiveRating.SetActive(true);
+
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

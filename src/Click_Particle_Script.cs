@@ -1,0 +1,36 @@
+using UnityEngine;
+
+
+
+public class Click_Particle_Script : MonoBehaviour {
+	float mousex;
+	float mousey;
+	Vector2 mouseposition;
+
+
+
+	void Start ()
+	{
+		// Kept across scene loads so every scene shows the tap effect.
+		DontDestroyOnLoad (gameObject);
+
+		// Sort order 20 draws the effect above lower-ordered sprites.
+		GameObject.Find ("Click_Particale").GetComponent<Renderer>().sortingOrder = 20;
+	}
+	
+
+
+	void Update ()
+	{
+	if(Input.GetMouseButtonDown(0))
+		{
+			mouseposition = Input.mousePosition;
+			mousex = Input.mousePosition.x;
+			mousey = Input.mousePosition.y;
+			mouseposition = Camera.main.ScreenToWorldPoint(new Vector2(mousex,mousey));
+			// z of -5 puts the effect in front of the scene's sprites.
+			GameObject.Find ("Click_Particale").transform.localPosition = new Vector3(mouseposition.x, mouseposition.y, -5);
+			GameObject.Find ("Click_Particale").GetComponent<ParticleSystem>().Play();
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using DG.Tweening;
+using UnityEngine.UI;
+
+public class lunchbox : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Goes back one scene in build order.
+		if (Input.GetKey(KeyCode.Escape))
+		{
+			Application.LoadLevel(Application.loadedLevel - 1);
+		}
+	}
+
+
+
+}

@@ -1,0 +1,11 @@
+// Stand-in for the post-processing helper that MaterialFactory.Dispose calls.
+namespace UnityEngine.PostProcessing
+{
+    public static class GraphicsUtils
+    {
+        public static void Destroy(Object obj)
+        {
+            if (obj != null) Object.Destroy(obj);
+        }
+    }
+}

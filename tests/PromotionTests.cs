@@ -98,6 +98,7 @@ public class PromotionTests : SceneTest
     [Fact]
     public void MenuIconTurnsThroughTheSlots()
     {
+        // The slot counter is static for the whole run; no other test shows a menu icon.
         Fetch(List("YES", 3));
         Open("selection", () => Make("icon", typeof(Image), typeof(Button), typeof(MoreGamesForMenu)));
         Player.Frame();

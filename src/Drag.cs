@@ -109,8 +109,8 @@ public class Drag : MonoBehaviour {
 				if (curPosition.y > GameObject.Find ("bowl").transform.GetComponent<Renderer> ().bounds.min.y) {
 					if (curPosition.x < GameObject.Find ("bowl").transform.GetComponent<Renderer> ().bounds.max.x) {
 						if (curPosition.y < GameObject.Find ("bowl").transform.GetComponent<Renderer> ().bounds.max.y) {
-							// Drag stays on the spoon, so this branch runs on every drag frame
-							// spent inside the bowl and queues new tweens each time.
+							// Until mixing is done, Drag stays on the spoon, so this branch runs on
+							// every drag frame spent inside the bowl and queues new tweens each time.
 							GameObject.Find ("spone").transform.DORotate (new Vector3 (0, 0, 54), 0).SetDelay (.5f);
 							// Mixing counts as finished only when the animator has reached the
 							// sprite named "mix6". Until then, each drag frame in the bowl
@@ -119,8 +119,9 @@ public class Drag : MonoBehaviour {
 							{
 								Debug.Log ("animation complete");
 								// Removing the animator freezes the mixing sprite on its final
-								// frame.
+								// frame; removing Drag makes the finish below run once.
 								Destroy(GameObject.Find ("mixing").GetComponent<tk2dSpriteAnimator>()) ;
+								Destroy (GameObject.Find ("spone").GetComponent<Drag> ());
 								GameObject.Find ("spone").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (1).OnComplete (wait);
 								// The spoon slides off to x = 6 over 2 seconds.
 								GameObject.Find ("spone").transform.DOMoveX (6,2);
@@ -163,6 +164,7 @@ public class Drag : MonoBehaviour {
 							{
 								Debug.Log ("animation complete");
 								Destroy(GameObject.Find ("mixr").GetComponent<tk2dSpriteAnimator>()) ;
+								Destroy (GameObject.Find ("ricesp").GetComponent<Drag> ());
 								GameObject.Find ("ricesp").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (1).OnComplete (wait);
 								GameObject.Find ("ricesp").transform.DOMoveX (6,2);
 								DOTween.Play ("13");

@@ -98,6 +98,7 @@ public class CookingTests : SceneTest
         Assert.False(Played("13"));
         DragTo(spoon, 0.3f, 0);
         Assert.Null(Get<tk2dSpriteAnimator>(mixer));
+        Assert.Null(Get<Drag>(spoon));
         Assert.True(Played("13"));
         Player.Run(2);
         Position(6, row, spoon);

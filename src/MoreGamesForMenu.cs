@@ -11,6 +11,10 @@ public class MoreGamesForMenu : MonoBehaviour {
 	/// Static, so every menu icon and every later scene continue the same rotation.
 	/// </summary>
 	static int currentIcon = 0;
+	/// <summary>
+	/// The slot this icon shows, which ImageClicked opens.
+	/// </summary>
+	int shownIcon;
 	Image render;
 
 
@@ -66,6 +70,7 @@ public class MoreGamesForMenu : MonoBehaviour {
 		} else {
 			currentIcon = 1;
 		}
+		shownIcon = currentIcon;
 		// If the slot points at this app, slot 7 is shown and opened instead.
 		if (PlayerPrefs.GetString ("Game" + currentIcon + "Url") == AdsIds.appId) {
 			same = true;
@@ -84,7 +89,7 @@ public class MoreGamesForMenu : MonoBehaviour {
 	{
 		Debug.Log ("Image Clicked");
 		if (!same) {
-			Application.OpenURL (PlayerPrefs.GetString ("Game" + currentIcon + "Url"));
+			Application.OpenURL (PlayerPrefs.GetString ("Game" + shownIcon + "Url"));
 		} else {
 			Application.OpenURL (PlayerPrefs.GetString ("Game7Url"));
 		}
@@ -111,6 +116,11 @@ public class MoreGamesForMenu : MonoBehaviour {
 		yield return www;
 		www.LoadImageIntoTexture (texture);
 		Sprite image = Sprite.Create (texture, new Rect (0.0f, 0.0f, texture.width, texture.height), new Vector2 (0.5f, 0.5f));
+		// The icon shown before is released with its texture.
+		if (render.overrideSprite != null) {
+			Destroy (render.overrideSprite.texture);
+			Destroy (render.overrideSprite);
+		}
 		render.overrideSprite = image;
 	}
 }

@@ -108,8 +108,13 @@ public class PromotionTests : SceneTest
         icon.SetActive(true);
         Player.Frame();
         Shows(icon, 2, "game 2");
+        var other = Make("other", typeof(Image), typeof(Button), typeof(MoreGamesForMenu));
+        Player.Frame();
+        Shows(other, 7, "game 7");
+        Shows(icon, 2, "game 2");
+        UnityEngine.Object.Destroy(other);
         Player.Run(15);
-        Shows(icon, 7, "game 7");
+        Shows(icon, 4, "game 4");
         Input.mousePosition = new Vector3(300, 200);
         Tap("icon", "Drag");
         Assert.Equal(300, icon.transform.position.x);

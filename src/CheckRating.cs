@@ -7,8 +7,8 @@ public class CheckRating : MonoBehaviour {
 	void Start () {
 		Debug.Log("Value : " + PlayerPrefs.GetString("CanshowCustomPopup"));
 		// The comparison is exact and case-sensitive; if the key was never written, the popup
-		// stays hidden.
-		if (PlayerPrefs.GetString ("CanshowCustomPopup") == "YES") {
+		// stays hidden. It also stays hidden once the player has rated.
+		if (PlayerPrefs.GetString ("CanshowCustomPopup") == "YES" && PlayerPrefs.GetInt ("AlreadyRated") == 0) {
 			incentiveRating.SetActive(true);
 
 		}

@@ -6,11 +6,18 @@ public class Click_Particle_Script : MonoBehaviour {
 	float mousex;
 	float mousey;
 	Vector2 mouseposition;
+	static Click_Particle_Script kept;
 
 
 
 	void Start ()
 	{
+		// The copy in a scene loaded again gives way to the one already kept.
+		if (kept != null && kept != this) {
+			Destroy (gameObject);
+			return;
+		}
+		kept = this;
 		// Kept across scene loads so every scene shows the tap effect.
 		DontDestroyOnLoad (gameObject);
 

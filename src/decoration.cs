@@ -28,7 +28,7 @@ public class decoration : MonoBehaviour {
 		if (i>=1 && j>=1 && k>=1 && l>=1) {
 			DOTween.Play ("8");
 		}
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			// Goes back one scene in build order, so the build list order matters here.
 			Application.LoadLevel(Application.loadedLevel - 1);

@@ -11,7 +11,7 @@ public class lunchbox : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Goes back one scene in build order.
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

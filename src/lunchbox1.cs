@@ -23,7 +23,7 @@ public class lunchbox1 : MonoBehaviour {
 		if (i>=1) {
 			DOTween.Play("8");
 		}
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			// Goes back one scene in build order.
 			Application.LoadLevel(Application.loadedLevel - 1);

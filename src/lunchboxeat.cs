@@ -30,9 +30,8 @@ public class lunchboxeat : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-      // GetKey is true on every frame the key is held, so the load can be asked for more than once
-      // before the scene changes.
-      if (Input.GetKey(KeyCode.Escape)) {
+      // GetKeyDown is true only on the frame the key goes down, so holding it goes back one scene.
+      if (Input.GetKeyDown(KeyCode.Escape)) {
           // Goes back by build index, so this scene must sit directly after the one it returns to
           // in the build list.
           Application.LoadLevel(Application.loadedLevel - 1);

@@ -13,7 +13,7 @@ public class molding : MonoBehaviour {
 	void Update () {
 		// Back key reloads the scene one build index below the current one, so build order defines
 		// "previous".
-		if( Input.GetKey(KeyCode.Escape) )
+		if( Input.GetKeyDown(KeyCode.Escape) )
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

@@ -20,7 +20,7 @@ public class nooddecoration : MonoBehaviour {
 		if (i >= 1 && j >= 1 && k >= 1 && l >= 1) {
 			DOTween.Play("8");
 		}
-		if( Input.GetKey(KeyCode.Escape) )
+		if( Input.GetKeyDown(KeyCode.Escape) )
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

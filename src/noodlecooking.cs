@@ -11,7 +11,7 @@ public class noodlecooking : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if( Input.GetKey(KeyCode.Escape) )
+		if( Input.GetKeyDown(KeyCode.Escape) )
 		{
 			// Unlike the other scenes, back here always goes to build index 1.
 			Application.LoadLevel(1);

@@ -10,7 +10,7 @@ public class noodles : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Back key returns to the scene one build index earlier.
-		if( Input.GetKey(KeyCode.Escape) )
+		if( Input.GetKeyDown(KeyCode.Escape) )
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

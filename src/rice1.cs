@@ -14,7 +14,7 @@ public class rice1 : MonoBehaviour {
 	void Update () {
 
 		// The back key always returns to build index 1, whichever scene came before.
-		if(Input.GetKey(KeyCode.Escape)) 
+		if(Input.GetKeyDown(KeyCode.Escape)) 
 		{ Application.LoadLevel(1); }
 	
 	}

@@ -27,7 +27,7 @@ public class ricebox : MonoBehaviour {
 
 		}
 
-		if(Input.GetKey(KeyCode.Escape)) 
+		if(Input.GetKeyDown(KeyCode.Escape)) 
 		{ Application.LoadLevel(Application.loadedLevel - 1); }
 	
 	}

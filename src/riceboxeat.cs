@@ -28,7 +28,7 @@ Debug.Log(GameManager.Instance.box_g);
 
 		// The back key loads the previous build index, so scene order in the build settings
 		// matters.
-		if(Input.GetKey(KeyCode.Escape)) 
+		if(Input.GetKeyDown(KeyCode.Escape)) 
 		{ Application.LoadLevel(Application.loadedLevel - 1); }
 	
 	}

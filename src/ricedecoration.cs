@@ -29,7 +29,7 @@ public class ricedecoration : MonoBehaviour {
 		{ DG.Tweening.DOTween.Play("8");  
 			 }
 
-		if(Input.GetKey(KeyCode.Escape)) 
+		if(Input.GetKeyDown(KeyCode.Escape)) 
 		{ Application.LoadLevel(Application.loadedLevel - 1); }
 	
 	}

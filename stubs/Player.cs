@@ -42,6 +42,7 @@ public static class Player
         DG.Tweening.DOTween.Reset();
         PlayerPrefs.DeleteAll();
         Input.held.Clear();
+        Input.before.Clear();
         Input.mouseDown = false;
         Application.loadedLevel = pending = -1;
         frame = 0;
@@ -77,6 +78,7 @@ public static class Player
         foreach (var routine in routines.ToList())
             if (routines.Contains(routine) && routine.frame < frame && routine.until <= now + 1e-6) Step(routine);
         Input.mouseDown = false;
+        Input.before = new HashSet<KeyCode>(Input.held);
         LoadPending();
     }
 

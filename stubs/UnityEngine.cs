@@ -213,7 +213,8 @@ namespace UnityEngine
         public static Vector3 mousePosition;
         public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         public static bool mouseDown;
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
+        internal static HashSet<KeyCode> before = new HashSet<KeyCode>();
+        public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !before.Contains(key); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
     }
 

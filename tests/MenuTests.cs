@@ -21,7 +21,15 @@ public class MenuTests : SceneTest
         Assert.Equal(new[] { "https://play.google.com/store/apps/developer?id=Example+Studio", "https://studio.example/privacy-policy" }, Player.Urls);
         Tap("MainMenu", "play");
         Assert.Equal("selection", Scene());
-        Assert.NotNull(GameObject.Find("BGS"));
+        var music = GameObject.Find("BGS");
+        Assert.NotNull(music);
+        Input.held.Add(KeyCode.Escape);
+        Player.Run(0.05);
+        Assert.Equal("MainMenu", Scene());
+        Assert.True(music.GetComponent<AudioSource>().isPlaying);
+        // Back in the menu, the kept music is the only one: no second "BGS" is left once it is renamed.
+        music.name = "kept";
+        Assert.Null(GameObject.Find("BGS"));
     }
 
     [Fact]
@@ -39,7 +47,12 @@ public class MenuTests : SceneTest
         Assert.Equal(-5, position.z);
         Assert.True(Get<ParticleSystem>("Click_Particale").isPlaying);
         Player.Load("selection");
-        Assert.NotNull(GameObject.Find("Click_Particale"));
+        var effect = GameObject.Find("Click_Particale");
+        Assert.NotNull(effect);
+        Player.Load("MainMenu");
+        Player.Frame();
+        effect.name = "kept";
+        Assert.Null(GameObject.Find("Click_Particale"));
     }
 
     [Fact]
@@ -67,9 +80,11 @@ public class MenuTests : SceneTest
     [InlineData(typeof(noodlecooking), 1)] [InlineData(typeof(rice1), 1)]
     public void BackKeyLoadsTheSceneBefore(Type script, int expected)
     {
-        Open(Player.Build[6], () => Make("game", script));
+        // Every scene holds the script, and the key stays held for several frames: one press goes back once.
+        foreach (var scene in Player.Build) Player.Fillers[scene] = () => Make("game", script);
+        Player.Load(Player.Build[6]);
         Input.held.Add(KeyCode.Escape);
-        Player.Frame();
+        Player.Run(0.1);
         Assert.Equal(expected, Application.loadedLevel);
     }
 }

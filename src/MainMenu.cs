@@ -18,9 +18,9 @@ public class MainMenu : MonoBehaviour
     {
         GameObject.Find("BGS").GetComponent<AudioSource>().Play();
 
-        StartCoroutine(Ankhain());
+        StartCoroutine(BlinkEyes());
     }
-    private IEnumerator Ankhain()
+    private IEnumerator BlinkEyes()
     {
         // With 0.5s off and 0.5s on, each pass lasts one second, so the blinking runs for about a
         // million seconds unless the scene unloads first.

@@ -10,10 +10,6 @@ public class MainMenu : MonoBehaviour
     public GameObject Eyess;
 
     // Use this for initialization
-    public MainMenu()
-    {
-    }
-
     private void Start()
     {
         GameObject.Find("BGS").GetComponent<AudioSource>().Play();

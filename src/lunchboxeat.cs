@@ -9,10 +9,6 @@ public class lunchboxeat : MonoBehaviour
     private int i;
     private int j;
 
-    public lunchboxeat()
-    {
-    }
-
     // Use this for initialization
     private void Start()
     {

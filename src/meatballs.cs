@@ -6,10 +6,6 @@ using UnityEngine.SceneManagement;
 
 public class meatballs : MonoBehaviour
 {
-    public meatballs()
-    {
-    }
-
     // Use this for initialization
     private void Start()
     {

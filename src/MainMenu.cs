@@ -6,7 +6,6 @@ using UnityEngine.SceneManagement;
 
 public class MainMenu : MonoBehaviour
 {
-    private int i;
     public GameObject Eyess;
 
     // Use this for initialization

@@ -12,8 +12,6 @@ public class MoreGamesForEnd : MonoBehaviour {
 	//**********FOR RATING*************
 	
 	bool same;
-	WWW www;
-	Dictionary<string,string> ratingDictionary = new Dictionary<string, string>();
 	public static int number = 0;
 	//***********************************
 	

@@ -21,8 +21,6 @@ public class MoreGamesForMenu : MonoBehaviour {
 	//**********FOR RATING*************
 	
 	bool same;
-	WWW www;
-	Dictionary<string,string> ratingDictionary = new Dictionary<string, string>();
 	//***********************************
 
 	void Awake () {

@@ -5,9 +5,6 @@ using UnityEngine.UI;
 
 public class frying : MonoBehaviour {
 
-	int i=0;
-	int j=0;
-
 	// Use this for initialization
 	void Start () {
 

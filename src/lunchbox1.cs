@@ -5,7 +5,6 @@ using UnityEngine.UI;
 
 public class lunchbox1 : MonoBehaviour {
 	int i=0;
-	int j=0;
 
 	// Use this for initialization
 	void Start () {

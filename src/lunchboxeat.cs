@@ -6,9 +6,6 @@ using UnityEngine.SceneManagement;
 
 public class lunchboxeat : MonoBehaviour
 {
-    private int i;
-    private int j;
-
     // Use this for initialization
     private void Start()
     {

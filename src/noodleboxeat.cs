@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 public class noodleboxeat : MonoBehaviour {
-	int i, j;
 	// Use this for initialization
 	void Start () {
 		GameObject.Find ("box1").GetComponent<tk2dSprite> ().SetSprite (GameManager.Instance.box_g);

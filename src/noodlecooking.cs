@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 public class noodlecooking : MonoBehaviour {
-	int i, j;
 	// Use this for initialization
 	void Start () {
 

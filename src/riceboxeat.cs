@@ -5,8 +5,6 @@ using DG.Tweening;
 
 public class riceboxeat : MonoBehaviour {
 
-	int i,j;
-
 	// Use this for initialization
 	void Start () {
 

@@ -8,10 +8,10 @@ public class decoration : MonoBehaviour {
 	/// <summary>
 	/// Count picks for clip, eye, nose and mouth, in that order.
 	/// </summary>
-	int i = 0;
-	int j = 0;
-	int k = 0;
-	int l = 0;
+	int clipPicks = 0;
+	int eyePicks = 0;
+	int nosePicks = 0;
+	int moshPicks = 0;
 
 	// Use this for initialization
 	void Start () {
@@ -25,7 +25,7 @@ public class decoration : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Tween "8" plays only after all four parts have been picked at least once.
-		if (i>=1 && j>=1 && k>=1 && l>=1) {
+		if (clipPicks>=1 && eyePicks>=1 && nosePicks>=1 && moshPicks>=1) {
 			DOTween.Play ("8");
 		}
 		if (Input.GetKeyDown(KeyCode.Escape))
@@ -37,7 +37,7 @@ public class decoration : MonoBehaviour {
 
 	public void clip_cg(Sprite c)
 	{
-		i++;
+		clipPicks++;
 		Debug.Log ("clip is no" + c);
 		// A zero-length tween snaps the part straight to full size.
 		GameObject.Find ("clp").transform.DOScale (new Vector3 (1, 1, 1), 0);
@@ -49,7 +49,7 @@ public class decoration : MonoBehaviour {
 
 	public void eye_cg(Sprite e)
 	{
-		j++;
+		eyePicks++;
 		Debug.Log ("eye is no" + e);
 		GameObject.Find ("eye").transform.DOScale (new Vector3 (1, 1, 1), 0);
 		GameObject.Find ("eye").GetComponent <tk2dSprite> ().SetSprite (e.name);
@@ -59,7 +59,7 @@ public class decoration : MonoBehaviour {
 
 	public void nose_cg(Sprite n)
 	{
-		k++;
+		nosePicks++;
 		Debug.Log ("nose is no" + n);
 		GameObject.Find ("nose").transform.DOScale (new Vector3 (1, 1, 1), 0);
 		GameObject.Find ("nose").GetComponent <tk2dSprite> ().SetSprite (n.name);
@@ -69,7 +69,7 @@ public class decoration : MonoBehaviour {
 
 	public void mosh_cg(Sprite m)
 	{
-		l++;
+		moshPicks++;
 		Debug.Log ("moshis no" + m);
 		GameObject.Find ("mosh").transform.DOScale (new Vector3 (1, 1, 1), 0);
 		GameObject.Find ("mosh").GetComponent <tk2dSprite> ().SetSprite (m.name);

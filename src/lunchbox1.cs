@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 
 public class lunchbox1 : MonoBehaviour {
-	int i=0;
+	int boxPicks=0;
 
 	// Use this for initialization
 	void Start () {
@@ -19,7 +19,7 @@ public class lunchbox1 : MonoBehaviour {
 	void Update () {
 
 		// Only a box pick starts tween "8"; choosing an opening does not.
-		if (i>=1) {
+		if (boxPicks>=1) {
 			DOTween.Play("8");
 		}
 		if (Input.GetKeyDown(KeyCode.Escape))
@@ -31,7 +31,7 @@ public class lunchbox1 : MonoBehaviour {
 
 	public void box_cg(Sprite b)
 	{
-		i++;
+		boxPicks++;
 		Debug.Log ("box is no" + b);
 		// A zero-length tween snaps the box to full size.
 		GameObject.Find ("box").transform.DOScale (new Vector3 (1, 1, 1), 0);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 public class molding : MonoBehaviour {
-	int i, j;
+	int press1Taps, modTaps;
 	// Use this for initialization
 	void Start () {
 
@@ -49,17 +49,17 @@ public class molding : MonoBehaviour {
 		Application.LoadLevel ("frying");
 	}
 	/// <summary>
-	/// Each tap raises i. The first tap shrinks "metl" and "meat" to 0.8; the second and later hide
+	/// press1Taps counts the taps. The first shrinks "metl" and "meat" to 0.8; the second and later hide
 	/// "meat" and bring "metl" to full size, with the effect once that scale ends.
 	/// </summary>
 	void press1(){
 		Destroy (GameObject.Find ("fp"));
-		i++;
-		if (i == 1) {
+		press1Taps++;
+		if (press1Taps == 1) {
 			GameObject.Find("metl").transform.DOScale (new Vector3 (0.8f,0.8f,0.8f),0.5f);
 			GameObject.Find("meat").transform.DOScale (new Vector3 (0.8f,0.8f,0.8f),0.5f);		
 		} 
-		else if(i>=2)
+		else if(press1Taps>=2)
 		{
 			GameObject.Find("meat").transform.DOScale (new Vector3 (0,0,0),0.5f);
 			GameObject.Find("metl").transform.DOScale (new Vector3 (1,1,1),0.5f).OnComplete(so);
@@ -74,12 +74,12 @@ public class molding : MonoBehaviour {
 	/// Same two-tap steps as press1, using "kity" and "metl".
 	/// </summary>
 	void mod(){
-		j++;
-		if (j == 1) {
+		modTaps++;
+		if (modTaps == 1) {
 			GameObject.Find("kity").transform.DOScale (new Vector3 (0.8f,0.8f,0.8f),0.5f);
 			GameObject.Find("metl").transform.DOScale (new Vector3 (0.8f,0.8f,0.8f),0.5f);		
 		} 
-		else if(j>=2)
+		else if(modTaps>=2)
 		{
 			GameObject.Find("metl").transform.DOScale (new Vector3 (0,0,0),0.5f);
 			GameObject.Find("kity").transform.DOScale (new Vector3 (1,1,1),0.5f).OnComplete(so);

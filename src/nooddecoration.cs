@@ -4,7 +4,7 @@ using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
 public class nooddecoration : MonoBehaviour {
-	int i, j, k, l;
+	int clipPicks, eyePicks, nosePicks, moshPicks;
 	// Use this for initialization
 	void Start () {
 		// Clears the stored picks, so the eating scene shows only parts chosen on this visit.
@@ -17,7 +17,7 @@ public class nooddecoration : MonoBehaviour {
 	void Update () {
 		// Counters only grow, so once all four parts have been picked, tween "8" is played again
 		// every frame.
-		if (i >= 1 && j >= 1 && k >= 1 && l >= 1) {
+		if (clipPicks >= 1 && eyePicks >= 1 && nosePicks >= 1 && moshPicks >= 1) {
 			DOTween.Play("8");
 		}
 		if( Input.GetKeyDown(KeyCode.Escape) )
@@ -31,7 +31,7 @@ public class nooddecoration : MonoBehaviour {
 	/// </summary>
 	public void clip_cg(Sprite c)
 	{
-		i++;
+		clipPicks++;
 		Debug.Log ("clip is no" + c);
 		GameObject.Find ("clp").transform.DOScale (new Vector3 (1, 1, 1), 0f);
 		GameObject.Find ("clp").GetComponent<tk2dSprite> ().SetSprite (c.name);
@@ -40,7 +40,7 @@ public class nooddecoration : MonoBehaviour {
 	}
 	public void eye_cg(Sprite e)
 	{
-		j++;
+		eyePicks++;
 		Debug.Log ("eye is no" + e);
 		GameObject.Find ("eye").transform.DOScale (new Vector3 (1, 1, 1), 0f);
 		GameObject.Find ("eye").GetComponent<tk2dSprite> ().SetSprite (e.name);
@@ -49,7 +49,7 @@ public class nooddecoration : MonoBehaviour {
 	}
 	public void nose_cg(Sprite n)
 	{
-		k++;
+		nosePicks++;
 		Debug.Log ("nose is no" + n);
 		GameObject.Find ("nose").transform.DOScale (new Vector3 (1, 1, 1), 0f);
 		GameObject.Find ("nose").GetComponent<tk2dSprite> ().SetSprite (n.name);
@@ -58,7 +58,7 @@ public class nooddecoration : MonoBehaviour {
 	}
 	public void mosh_cg(Sprite m)
 	{
-		l++;
+		moshPicks++;
 		Debug.Log ("moshis no" + m);
 		GameObject.Find ("mosh").transform.DOScale (new Vector3 (1, 1, 1), 0f);
 		GameObject.Find ("mosh").GetComponent<tk2dSprite> ().SetSprite (m.name);

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 public class noodlbox1 : MonoBehaviour {
-	int i, j;
+	int boxPicks;
 	// Use this for initialization
 	void Start () {
 		// The panel starts scrolling as soon as the scene opens.
@@ -16,7 +16,7 @@ public class noodlbox1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Only the box choice counts; once one is picked, tween "8" plays every frame.
-		if (i >= 1 ) {
+		if (boxPicks >= 1 ) {
 			DOTween.Play("8");
 		}
 		if( Input.GetKeyDown(KeyCode.Escape) )
@@ -26,7 +26,7 @@ public class noodlbox1 : MonoBehaviour {
 	}
 	public void box_cg(Sprite b)
 	{
-		i++;
+		boxPicks++;
 		Debug.Log ("box is no" + b);
 		GameObject.Find ("box").transform.DOScale (new Vector3 (1, 1, 1), 0f);
 		GameObject.Find ("box").GetComponent<tk2dSprite> ().SetSprite (b.name);
@@ -34,7 +34,7 @@ public class noodlbox1 : MonoBehaviour {
 		Debug.Log (GameManager.Instance.box_g);
 	}
 	/// <summary>
-	/// Picking a lid doesn't raise i, so it never triggers tween "8".
+	/// Picking a lid doesn't raise boxPicks, so it never triggers tween "8".
 	/// </summary>
 	public void open_cg(Sprite o)
 	{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 public class noodmolding : MonoBehaviour {
-	int i, j;
+	int press1Taps, modTaps;
 	// Use this for initialization
 	void Start () {
 
@@ -52,12 +52,12 @@ public class noodmolding : MonoBehaviour {
 	/// </summary>
 	void press1(){
 		Destroy (GameObject.Find ("hd"));
-		i++;
-		if (i == 1) {
+		press1Taps++;
+		if (press1Taps == 1) {
 			GameObject.Find("nkity").transform.DOScale (new Vector3 (0.8f,0.8f,0.8f),0.5f);
 			GameObject.Find("noodi").transform.DOScale (new Vector3 (0.8f,0.8f,0.8f),0.5f);		
 		} 
-		else if(i>=2)
+		else if(press1Taps>=2)
 		{
 			GameObject.Find("noodi").transform.DOScale (new Vector3 (0,0,0),0.5f);
 			GameObject.Find("nkity").transform.DOScale (new Vector3 (1,1,1),0.5f);
@@ -69,15 +69,15 @@ public class noodmolding : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Same two-tap steps with "kity" and "metl", driven by its own counter j.
+	/// Same two-tap steps with "kity" and "metl", driven by its own counter modTaps.
 	/// </summary>
 	void mod(){
-		j++;
-		if (j == 1) {
+		modTaps++;
+		if (modTaps == 1) {
 			GameObject.Find("kity").transform.DOScale (new Vector3 (0.8f,0.8f,0.8f),0.5f);
 			GameObject.Find("metl").transform.DOScale (new Vector3 (0.8f,0.8f,0.8f),0.5f);		
 		} 
-		else if(j>=2)
+		else if(modTaps>=2)
 		{
 			GameObject.Find("metl").transform.DOScale (new Vector3 (0,0,0),0.5f);
 			GameObject.Find("kity").transform.DOScale (new Vector3 (1,1,1),0.5f);

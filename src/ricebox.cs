@@ -5,7 +5,7 @@ using DG.Tweening;
 
 public class ricebox : MonoBehaviour {
 
-	int i,j;
+	int boxPicks;
 
 	// Use this for initialization
 	void Start () {
@@ -19,9 +19,9 @@ public class ricebox : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// i counts box picks and never goes down, so from the first pick on, tween "8" is
+		// boxPicks counts box picks and never goes down, so from the first pick on, tween "8" is
 		// requested every frame. Picking a lid alone does not count.
-		if (i >= 1) 
+		if (boxPicks >= 1) 
 		{ 
 			DG.Tweening.DOTween.Play ("8");
 
@@ -33,7 +33,7 @@ public class ricebox : MonoBehaviour {
 	}
 
 	public void box_cg(Sprite b)
-	{  i++;
+	{  boxPicks++;
 		Debug.Log("box is no"+b);
 
 		// A zero-duration scale shows the box at once, before its sprite is swapped.

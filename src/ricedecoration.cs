@@ -6,9 +6,9 @@ using DG.Tweening;
 public class ricedecoration : MonoBehaviour {
 
 	/// <summary>
-	/// i, j, k and l count the picks of clip, eye, nose and mosh.
+	/// Count the picks of clip, eye, nose and mosh.
 	/// </summary>
-	int i,j,k,l;
+	int clipPicks,eyePicks,nosePicks,moshPicks;
 
 	// Use this for initialization
 	void Start () {
@@ -25,7 +25,7 @@ public class ricedecoration : MonoBehaviour {
 
 		// Tween "8" is requested only after each of the four parts has been picked at least once.
 		// The counters never decrease, so once met, the condition holds every frame.
-		if (i >= 1 && j >= 1 && k >= 1 && l >= 1) 
+		if (clipPicks >= 1 && eyePicks >= 1 && nosePicks >= 1 && moshPicks >= 1) 
 		{ DG.Tweening.DOTween.Play("8");  
 			 }
 
@@ -35,7 +35,7 @@ public class ricedecoration : MonoBehaviour {
 	}
 
 	public void clip_cg(Sprite c)
-	{  i++;
+	{  clipPicks++;
 		Debug.Log("clip is no"+c);
 
 		// The part is shown at once, and then its sprite is swapped.
@@ -50,7 +50,7 @@ public class ricedecoration : MonoBehaviour {
 
 
 	public void eye_cg(Sprite e)
-	{ j++;
+	{ eyePicks++;
 		Debug.Log("eye is no"+e);
 
 		GameObject.Find("eye").transform.DOScale(new Vector3(1,1,1),0);
@@ -61,7 +61,7 @@ public class ricedecoration : MonoBehaviour {
 		Debug.Log (GameManager.Instance.eye_g); }
 
 	public void nose_cg(Sprite n)
-	{ k++;
+	{ nosePicks++;
 		Debug.Log("nose is no"+n);
 
 		GameObject.Find("nose").transform.DOScale(new Vector3(1,1,1),0);
@@ -72,7 +72,7 @@ public class ricedecoration : MonoBehaviour {
 		 Debug.Log (GameManager.Instance.nos_g); }
 
 	public void mosh_cg(Sprite m)
-	{  l++;
+	{  moshPicks++;
 		Debug.Log("moshis no"+m);
 
 		GameObject.Find("mosh").transform.DOScale(new Vector3(1,1,1),0);

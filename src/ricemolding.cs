@@ -5,7 +5,7 @@ using DG.Tweening;
 
 public class ricemolding : MonoBehaviour {
 
-	int i,j;
+	int press1Taps,modTaps;
 
 	// Use this for initialization
 	void Start () {
@@ -72,10 +72,10 @@ public class ricemolding : MonoBehaviour {
 		// This takes two presses. The first shrinks "ricl" and "ricep1" to 0.8. The second hides
 		// "ricep1", restores "ricl" to full size, plays the effects, and disables the hand. After
 		// a 0.5s delay, the hand slides to y = -10 over one second.
-		i++; if (i == 1)
+		press1Taps++; if (press1Taps == 1)
 		{ GameObject.Find ("ricl").transform.DOScale (new Vector3 (.8f, .8f, .8f), 0.5f);
 			GameObject.Find ("ricep1").transform.DOScale (new Vector3 (.8f, .8f, .8f), 0.5f);}
-		else if (i>=2)
+		else if (press1Taps>=2)
 		{
 			GameObject.Find ("ricep1").transform.DOScale (new Vector3 (0,0,0), 0.5f);
 			GameObject.Find ("ricl").transform.DOScale (new Vector3 (1,1,1), 0.5f);
@@ -94,10 +94,10 @@ public class ricemolding : MonoBehaviour {
 	/// </summary>
 	void mod()
 
-	{  j++; if (j == 1)
+	{  modTaps++; if (modTaps == 1)
 		{ GameObject.Find ("rik").transform.DOScale (new Vector3 (.8f, .8f, .8f), 0.5f);
 			GameObject.Find ("ricl").transform.DOScale (new Vector3 (.8f, .8f, .8f), 0.5f);}
-		else if (j >=2)
+		else if (modTaps >=2)
 		{   GameObject.Find ("ricl").transform.DOScale (new Vector3 (0,0,0), 0.5f);
 			GameObject.Find ("rik").transform.DOScale (new Vector3 (1,1,1), 0.5f);
 			GameObject.Find("sp").GetComponent<ParticleSystem>().Play();

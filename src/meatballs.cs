@@ -27,10 +27,10 @@ public class meatballs : MonoBehaviour
     private void plate()
     {
       DOTween.Play("1");
-      StartCoroutine("p");
+      StartCoroutine("plateSteps");
       GameObject.Find("plate").GetComponent<tk2dButton>().enabled=false;
     }
-    IEnumerator p()
+    IEnumerator plateSteps()
     {
       // Waits are cumulative: the onion starts shrinking at 1s, onl grows from 1.5s, and the burst
       // plays at 3.8s, after onion's 3s tween ends.
@@ -52,10 +52,10 @@ public class meatballs : MonoBehaviour
     private void plate1()
     {
         DOTween.Play("3");
-        StartCoroutine("p1");
+        StartCoroutine("plate1Steps");
         GameObject.Find("plate1").GetComponent<tk2dButton>().enabled=false;
     }
-    IEnumerator p1()
+    IEnumerator plate1Steps()
     {
       yield return new WaitForSeconds(1f);
       GameObject.Find("meat").transform.DOScale(new Vector3(0f,0f,0f),3f);

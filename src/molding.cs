@@ -21,19 +21,19 @@ public class molding : MonoBehaviour {
 	void plate()
 	{
 		DOTween.Play ("1");
-		StartCoroutine ("p");
+		StartCoroutine ("plateSteps");
 		GameObject.Find("plate").GetComponent<tk2dButton> ().enabled = false;
 	}
-	IEnumerator p(){
+	IEnumerator plateSteps(){
 		yield return new WaitForSeconds (1.0f);
 	}
 	void plate1()
 	{
 		DOTween.Play ("3");
-		StartCoroutine ("p1");
+		StartCoroutine ("plate1Steps");
 		GameObject.Find("plate1").GetComponent<tk2dButton> ().enabled = false;
 	}
-	IEnumerator p1(){
+	IEnumerator plate1Steps(){
 		yield return new WaitForSeconds (1.0f);
 	}
 	void next()

@@ -23,10 +23,10 @@ public class rice1 : MonoBehaviour {
 	{
 		DG.Tweening.DOTween.Play ("1");
 
-		StartCoroutine ("p");
+		StartCoroutine ("plateSteps");
 
 		// Disabling the button stops a second tap from replaying tween "1" and starting another
-		// copy of p.
+		// copy of plateSteps.
 		GameObject.Find ("plate").GetComponent<tk2dButton>().enabled = false;
 	}
 
@@ -34,7 +34,7 @@ public class rice1 : MonoBehaviour {
 	/// Timed sequence: "r" shrinks from 1s to 4s, "rl" grows from 1.5s to 3.3s, the effects play at
 	/// 3.8s, and salt becomes draggable at 6s.
 	/// </summary>
-	IEnumerator p () {
+	IEnumerator plateSteps () {
 		
 		
 		yield return new WaitForSeconds (1f);

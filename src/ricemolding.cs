@@ -22,15 +22,15 @@ public class ricemolding : MonoBehaviour {
 	{
 		DG.Tweening.DOTween.Play ("1");
 
-		// p and p1 are started by string name, so renaming either method silently stops its
-		// coroutine.
-		StartCoroutine ("p");
+		// plateSteps and plate1Steps are started by string name, so renaming either method
+		// silently stops its coroutine.
+		StartCoroutine ("plateSteps");
 
-		// Disabling the button stops a repeat tap from replaying the tween and starting p again.
+		// Disabling the button stops a repeat tap from replaying the tween and restarting plateSteps.
 		GameObject.Find ("plate").GetComponent<tk2dButton>().enabled = false;
 	}
 
-	IEnumerator p () {
+	IEnumerator plateSteps () {
 
 
 		yield return new WaitForSeconds (1f);
@@ -42,12 +42,12 @@ public class ricemolding : MonoBehaviour {
 	{
 		DG.Tweening.DOTween.Play ("3");
 
-		StartCoroutine ("p1");
+		StartCoroutine ("plate1Steps");
 
 		GameObject.Find ("plate1").GetComponent<tk2dButton>().enabled = false;
 	}
 
-	IEnumerator p1 () {
+	IEnumerator plate1Steps () {
 
 
 		yield return new WaitForSeconds (1f);

@@ -52,12 +52,12 @@ public class Drag : MonoBehaviour {
 							// half a second after the drop.
 							GameObject.Find ("salt").transform.DORotate (new Vector3 (0, 0, 120), 0).SetDelay (.5f);
 							GameObject.Find ("s").GetComponent<ParticleSystem> ().Play ();
-							// wait is queued twice, once when this scale tween ends (1 + 1.5 = 2.5
+							// playEffects is queued twice, once when this scale tween ends (1 + 1.5 = 2.5
 							// s) and once from the 3 s rotation reset. Particles and sound
 							// therefore fire at both times.
-							GameObject.Find ("sal").transform.DOScale(new Vector3 (1F,1F,1F) , 1.5f).SetDelay (1).OnComplete (wait);                     
+							GameObject.Find ("sal").transform.DOScale(new Vector3 (1F,1F,1F) , 1.5f).SetDelay (1).OnComplete (playEffects);                     
 
-							GameObject.Find ("salt").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (3).OnComplete (wait);
+							GameObject.Find ("salt").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (3).OnComplete (playEffects);
 
 							DOTween.Play ("9");
 						
@@ -80,8 +80,8 @@ public class Drag : MonoBehaviour {
 							GameObject.Find ("paper").transform.DOMove (new Vector3 (0.3650661F, 0.5213721F, 0), (0.2f));
 							GameObject.Find ("paper").transform.DORotate (new Vector3 (0, 0, 120), 0).SetDelay (.5f);
 							GameObject.Find ("p").GetComponent<ParticleSystem> ().Play ();
-							GameObject.Find ("papr").transform.DOScale(new Vector3 (1F,1F,1F) , 1.5f).SetDelay (1).OnComplete (wait);   
-							GameObject.Find ("paper").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (3).OnComplete (wait);
+							GameObject.Find ("papr").transform.DOScale(new Vector3 (1F,1F,1F) , 1.5f).SetDelay (1).OnComplete (playEffects);   
+							GameObject.Find ("paper").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (3).OnComplete (playEffects);
 						
 							DOTween.Play ("11");
 							DOTween.Play ("24");
@@ -122,7 +122,7 @@ public class Drag : MonoBehaviour {
 								// frame; removing Drag makes the finish below run once.
 								Destroy(GameObject.Find ("mixing").GetComponent<tk2dSpriteAnimator>()) ;
 								Destroy (GameObject.Find ("spone").GetComponent<Drag> ());
-								GameObject.Find ("spone").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (1).OnComplete (wait);
+								GameObject.Find ("spone").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (1).OnComplete (playEffects);
 								// The spoon slides off to x = 6 over 2 seconds.
 								GameObject.Find ("spone").transform.DOMoveX (6,2);
 								DOTween.Play ("13");
@@ -165,7 +165,7 @@ public class Drag : MonoBehaviour {
 								Debug.Log ("animation complete");
 								Destroy(GameObject.Find ("mixr").GetComponent<tk2dSpriteAnimator>()) ;
 								Destroy (GameObject.Find ("ricesp").GetComponent<Drag> ());
-								GameObject.Find ("ricesp").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (1).OnComplete (wait);
+								GameObject.Find ("ricesp").transform.DORotate (new Vector3 (0, 0, 0), 0).SetDelay (1).OnComplete (playEffects);
 								GameObject.Find ("ricesp").transform.DOMoveX (6,2);
 								DOTween.Play ("13");
 							}
@@ -207,7 +207,7 @@ public class Drag : MonoBehaviour {
 		Cursor.visible = true;
         if (ActionUpEvent != null) ActionUpEvent();
     }
-	void wait()
+	void playEffects()
 	{
 		GameObject.Find ("sp").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("mg").GetComponent<AudioSource> ().Play ();

@@ -62,7 +62,7 @@ public class molding : MonoBehaviour {
 		else if(press1Taps>=2)
 		{
 			GameObject.Find("meat").transform.DOScale (new Vector3 (0,0,0),0.5f);
-			GameObject.Find("metl").transform.DOScale (new Vector3 (1,1,1),0.5f).OnComplete(so);
+			GameObject.Find("metl").transform.DOScale (new Vector3 (1,1,1),0.5f).OnComplete(playEffects);
 			// Turning off the hand's button stops more taps from replaying the finishing tweens.
 			GameObject.Find("hand").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find("hand").transform.DOMoveY (-10,1f,false).SetDelay (0.5f);
@@ -82,7 +82,7 @@ public class molding : MonoBehaviour {
 		else if(modTaps>=2)
 		{
 			GameObject.Find("metl").transform.DOScale (new Vector3 (0,0,0),0.5f);
-			GameObject.Find("kity").transform.DOScale (new Vector3 (1,1,1),0.5f).OnComplete(so);
+			GameObject.Find("kity").transform.DOScale (new Vector3 (1,1,1),0.5f).OnComplete(playEffects);
 			GameObject.Find("hand2").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find("hand2").transform.DOMoveY (-10,1f,false).SetDelay (0.5f);
 			DOTween.Play ("10");
@@ -90,7 +90,7 @@ public class molding : MonoBehaviour {
 		}
 
 	}
-	void so()
+	void playEffects()
 	{
 		GameObject.Find ("sp").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("mg").GetComponent<AudioSource> ().Play ();

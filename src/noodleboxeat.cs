@@ -24,11 +24,11 @@ public class noodleboxeat : MonoBehaviour {
 		GameObject.Find ("op").transform.DOScale (new Vector3 (1,1,1), 0);		
 		// Zero duration completes the tween right away, so the sparkle and sound play as "kity1"
 		// appears.
-		GameObject.Find ("kity1").transform.DOScale (new Vector3 (1,1,1), 0).OnComplete (sou);
+		GameObject.Find ("kity1").transform.DOScale (new Vector3 (1,1,1), 0).OnComplete (playEffects);
 		// Turning off the collider keeps the box from being tapped again.
 		GameObject.Find ("box1").GetComponent<BoxCollider> ().enabled = false;
 	}
-	void sou()
+	void playEffects()
 	{
 		GameObject.Find ("sp").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("mg").GetComponent<AudioSource> ().Play ();

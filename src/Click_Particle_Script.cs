@@ -3,8 +3,6 @@ using UnityEngine;
 
 
 public class Click_Particle_Script : MonoBehaviour {
-	float mousex;
-	float mousey;
 	Vector2 mouseposition;
 	static Click_Particle_Script kept;
 
@@ -31,10 +29,7 @@ public class Click_Particle_Script : MonoBehaviour {
 	{
 	if(Input.GetMouseButtonDown(0))
 		{
-			mouseposition = Input.mousePosition;
-			mousex = Input.mousePosition.x;
-			mousey = Input.mousePosition.y;
-			mouseposition = Camera.main.ScreenToWorldPoint(new Vector2(mousex,mousey));
+			mouseposition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// z of -5 puts the effect in front of the scene's sprites.
 			GameObject.Find ("Click_Particale").transform.localPosition = new Vector3(mouseposition.x, mouseposition.y, -5);
 			GameObject.Find ("Click_Particale").GetComponent<ParticleSystem>().Play();

@@ -28,11 +28,11 @@ public class GetSplashLink : MonoBehaviour {
 			ratingDictionary = manipulateXMLString (www.text);
 			// Custom Ads startElements...
 
-			PlayerPrefs.SetString ("CanshowCustomPopup", ratingDictionary ["CanshowCustomPopup"].ToString ());
+			PlayerPrefs.SetString ("CanshowCustomPopup", ratingDictionary ["CanshowCustomPopup"]);
 			// If All are your Apps
 			for (int i = 1; i <= 7; i++) {
-				PlayerPrefs.SetString ("Game" + i + "Url", ratingDictionary ["Game" + i + "Url"].ToString ());
-				PlayerPrefs.SetString ("Image" + i + "Url", ratingDictionary ["Image" + i + "Url"].ToString ());
+				PlayerPrefs.SetString ("Game" + i + "Url", ratingDictionary ["Game" + i + "Url"]);
+				PlayerPrefs.SetString ("Image" + i + "Url", ratingDictionary ["Image" + i + "Url"]);
 			}
 			// Custom Ads endElements
 		}

@@ -27,7 +27,7 @@ public class Rating : MonoBehaviour {
 		if (string.IsNullOrEmpty (www.error)) {
 			ratingDictionary = manipulateXMLString (www.text);
 			// The list must contain CanRate, or the lookup throws and nothing is saved.
-			PlayerPrefs.SetString ("CanRate", ratingDictionary ["CanRate"].ToString ());
+			PlayerPrefs.SetString ("CanRate", ratingDictionary ["CanRate"]);
 		}
 	}
 	

@@ -45,9 +45,6 @@ public class GetSplashLink : MonoBehaviour {
 		List<string> values = new List<string> ();
 		Dictionary<string,string> result = new Dictionary<string, string> ();
 
-		string key = string.Empty;
-		string value = string.Empty;
-
 		string[] elements = xmlFile.Split (new string[] {
 			"<key>",
 			"<string>",
@@ -57,39 +54,27 @@ public class GetSplashLink : MonoBehaviour {
 		foreach (string element in elements) {
 			if (element.Contains ("</key>")) {
 				//split key
-				key = element.Replace ("</key>", string.Empty);
-				key = key.Trim ();
-				keys.Add (key);
+				keys.Add (element.Replace ("</key>", string.Empty).Trim ());
 			}
 
 			if (element.Contains ("</string>")) {
 				// For the last value before </dict>, everything from the first "</" on is cut off.
 				if (element.Contains ("</dict>")) {
 					int dictionaryIndex = element.IndexOf ("</");
-					string tempElement = element;
 					if (dictionaryIndex > 0) {
-						tempElement = tempElement.Substring (0, dictionaryIndex);
-						tempElement = tempElement.Trim ();
-						values.Add (tempElement);
+						values.Add (element.Substring (0, dictionaryIndex).Trim ());
 					}
 				} else {
-					value = element.Replace ("</string>", string.Empty);
-					value = value.Trim ();
-					values.Add (value);
+					values.Add (element.Replace ("</string>", string.Empty).Trim ());
 				}
 			} else if (element.Contains ("</integer>")) {
 				if (element.Contains ("</dict>")) {
 					int dictionaryIndex = element.IndexOf ("</");
-					string tempElement = element;
 					if (dictionaryIndex > 0) {
-						tempElement = tempElement.Substring (0, dictionaryIndex);
-						tempElement = tempElement.Trim ();
-						values.Add (tempElement);
+						values.Add (element.Substring (0, dictionaryIndex).Trim ());
 					}
 				} else {
-					value = element.Replace ("</integer>", string.Empty);
-					value = value.Trim ();
-					values.Add (value);
+					values.Add (element.Replace ("</integer>", string.Empty).Trim ());
 				}
 			}
 		}

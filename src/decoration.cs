@@ -102,7 +102,7 @@ public class decoration : MonoBehaviour {
 
 	
 	
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 		yield return new WaitForSeconds(0.5f);
 		print("L");
@@ -112,8 +112,8 @@ public class decoration : MonoBehaviour {
 			// With a 2-second duration, t goes from 0 to 1 over two seconds after the half-second
 			// delay. The last step can pass 1, but Lerp clamps it.
 			t += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
 			yield return null;
 		}
 		

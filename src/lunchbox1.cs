@@ -69,7 +69,7 @@ public class lunchbox1 : MonoBehaviour {
 
 
 
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 		yield return new WaitForSeconds(0.5f);
 		print("L");
@@ -78,8 +78,8 @@ public class lunchbox1 : MonoBehaviour {
 		{
 			// t reaches 1 after "duration" seconds; Lerp clamps any overshoot.
 			t += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
 			yield return null;
 		}
 		

@@ -89,7 +89,7 @@ public class nooddecoration : MonoBehaviour {
 	/// fps with duration 2, t grows by about 0.0083 per frame, about 120 frames. Mathf.Lerp clamps
 	/// t, so a last step past 1 still lands on endPosition.
 	/// </summary>
-	private IEnumerator AutoScroll(ScrollRect srollRect, float startPosition,float endPosition, float duration)
+	private IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition,float endPosition, float duration)
 	{
 		yield return new WaitForSeconds (0.5f);
 		print ("L");
@@ -97,8 +97,8 @@ public class nooddecoration : MonoBehaviour {
 		while (t < 1f)
 		{
 			t += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
 			yield return null;
 		}
 	}

@@ -60,7 +60,7 @@ public class noodlbox1 : MonoBehaviour {
 	/// <summary>
 	/// Same timing as the decoration scene: 0.5 s pause, then a clamped lerp over duration seconds.
 	/// </summary>
-	private IEnumerator AutoScroll(ScrollRect srollRect, float startPosition,float endPosition, float duration)
+	private IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition,float endPosition, float duration)
 	{
 		yield return new WaitForSeconds (0.5f);
 		print ("L");
@@ -68,8 +68,8 @@ public class noodlbox1 : MonoBehaviour {
 		while (t < 1f)
 		{
 			t += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
 			yield return null;
 		}
 	}

@@ -82,15 +82,15 @@ public class ricebox : MonoBehaviour {
 	/// and takes about 120 frames. Mathf.Lerp clamps t, so an overshoot on the last step still
 	/// lands on endPosition.
 	/// </summary>
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 		yield return new WaitForSeconds(0.5f);
 		print("L");
 		float t = 0f;
 		while (t < 1f) {
 			t += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t); 
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t); 
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t); 
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t); 
 			yield return null;       
 		}
 

@@ -58,7 +58,7 @@ public abstract class SceneTest
     /// <summary>The screen pixel over a world point, for the camera of Effects.</summary>
     protected static Vector3 Pixel(float x, float y)
     {
-        float unit = 2 * 5f / Screen.height;
+        float unit = 2 * Camera.main.orthographicSize / Screen.height;
         return new Vector3(Screen.width / 2f + x / unit, Screen.height / 2f + y / unit);
     }
 

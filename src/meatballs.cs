@@ -40,7 +40,7 @@ public class meatballs : MonoBehaviour
       GameObject.Find("onl").transform.DOScale(new Vector3(1f,1f,1f),1.8f);
       yield return new WaitForSeconds(2.3f);
       // A zero duration snaps the plate back to no rotation.
-      GameObject.Find("plate").transform.DORotate(new Vector3(0f,0f,0f),00);
+      GameObject.Find("plate").transform.DORotate(new Vector3(0f,0f,0f),0);
       GameObject.Find("sp").GetComponent<ParticleSystem>().Play();
       GameObject.Find("mg").GetComponent<AudioSource>().Play();
       yield return new WaitForSeconds(2.2f);
@@ -62,7 +62,7 @@ public class meatballs : MonoBehaviour
       yield return new WaitForSeconds(0.5f);
       GameObject.Find("mel").transform.DOScale(new Vector3(1f,1f,1f),2f);
       yield return new WaitForSeconds(2.3f);
-      GameObject.Find("plate1").transform.DORotate(new Vector3(0f,0f,0f),00);
+      GameObject.Find("plate1").transform.DORotate(new Vector3(0f,0f,0f),0);
       GameObject.Find("sp").GetComponent<ParticleSystem>().Play();
       GameObject.Find("mg").GetComponent<AudioSource>().Play();
       yield return new WaitForSeconds(2.2f);

@@ -11,7 +11,7 @@ public class GetSplashLink : MonoBehaviour {
 	public static string sameAppCheck;
 	private WWW www;
 	// dictionary for custom ads
-	private Dictionary<string,string> ratingDictionary = new Dictionary<string, string>();
+	private Dictionary<string,string> customAdsDictionary = new Dictionary<string, string>();
 
 	// Use this for initialization
 	void Start () {
@@ -25,14 +25,14 @@ public class GetSplashLink : MonoBehaviour {
 		yield return www;
 		// On a failed request nothing is written, so values saved by an earlier run stay in use.
 		if (string.IsNullOrEmpty (www.error)) {
-			ratingDictionary = manipulateXMLString (www.text);
+			customAdsDictionary = manipulateXMLString (www.text);
 			// Custom Ads startElements...
 
-			PlayerPrefs.SetString ("CanshowCustomPopup", ratingDictionary ["CanshowCustomPopup"]);
+			PlayerPrefs.SetString ("CanshowCustomPopup", customAdsDictionary ["CanshowCustomPopup"]);
 			// If All are your Apps
 			for (int i = 1; i <= 7; i++) {
-				PlayerPrefs.SetString ("Game" + i + "Url", ratingDictionary ["Game" + i + "Url"]);
-				PlayerPrefs.SetString ("Image" + i + "Url", ratingDictionary ["Image" + i + "Url"]);
+				PlayerPrefs.SetString ("Game" + i + "Url", customAdsDictionary ["Game" + i + "Url"]);
+				PlayerPrefs.SetString ("Image" + i + "Url", customAdsDictionary ["Image" + i + "Url"]);
 			}
 			// Custom Ads endElements
 		}
